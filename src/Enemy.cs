@@ -40,7 +40,8 @@ public class Enemy : Character{
 			_data.setTraversable (true);
 		
 		_data = data;
-		tilePosition = data.position;
+		// A copy, so that moving the enemy never moves the tile's own position.
+		tilePosition = new Point (data.position.x, data.position.y);
 
 		_data.setTraversable (false);
 
@@ -56,7 +57,7 @@ public class Enemy : Character{
 		if (_data.position.x >= _grid.worldIndex.x && _data.position.x <= _grid.worldIndex.x + 8 && _data.position.y >= _grid.worldIndex.y && _data.position.y <= _grid.worldIndex.y + 8) {		
 			enableRenderer (true);
 		} else
-			enableRenderer (true);
+			enableRenderer (false);
 	}
 
 	public void setRenderer(){
@@ -92,13 +93,13 @@ public class Enemy : Character{
 	
 		bool successfulMove = false;
 		
-		// requestMove checks traversability at the wrapped target, but the increments below do not
-		// wrap, so a move off the edge leaves tilePosition out of range.
+		// requestMove checks traversability at the wrapped target, and the position below wraps the
+		// same way.
 		if (_grid.requestMove (dir, tilePosition)) {
 			switch (dir) {
 			case "up":
-                    // tilePosition returns the same Point object, so this changes the stored
-                    // position in place.
+                    // tilePosition returns the enemy's own Point object, so this changes the
+                    // stored position in place.
                     this.tilePosition.y++;
                     Debug.Log("ENEMY UP");
                     anim.Play ("Enemy_BackLeft");
@@ -122,6 +123,7 @@ public class Enemy : Character{
                     break;
 			}
 				
+			tilePosition = new Point ((tilePosition.x + _grid.worldWidth) % _grid.worldWidth, (tilePosition.y + _grid.worldHeight) % _grid.worldHeight);
 			successfulMove = true;
 			// Must follow the position update so the tile looked up is the destination.
 			EnterTile (_grid._worldData.getTileData (tilePosition));
