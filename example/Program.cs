@@ -49,10 +49,11 @@ public class Program {
 		}
 		view[4, 4] = '@';
 		foreach (GameObject g in Host.scene) {
-			Enemy enemy = g.GetComponent<Enemy> ();
+			if (g.GetComponent<Enemy> () == null || !g.GetComponent<SpriteRenderer> ().enabled)
+				continue;
 			int x = (int)Math.Round ((g.transform.position.x - gridObject.transform.position.x) / grid.tileWidth);
 			int y = (int)Math.Round ((g.transform.position.y - gridObject.transform.position.y) / grid.tileHeight);
-			if (enemy != null && g.GetComponent<SpriteRenderer> ().enabled && x >= 0 && x < 9 && y >= 0 && y < 9)
+			if (x >= 0 && x < 9 && y >= 0 && y < 9)
 				view[x, y] = 'E';
 		}
 		for (int y = 8; y >= 0; y--) {

@@ -216,12 +216,9 @@ namespace UnityEngine {
 	public static class Physics2D {
 		// Only the point test that a zero direction makes.
 		public static RaycastHit2D Raycast (Vector2 origin, Vector2 direction) {
+			List<Collider2D> under = Host.CollidersAt (origin);
 			RaycastHit2D hit = new RaycastHit2D ();
-			foreach (GameObject g in Host.scene) {
-				Collider2D c = g.GetComponent<Collider2D> ();
-				if (c != null && c.Contains (origin))
-					hit.collider = c;
-			}
+			hit.collider = under.Count > 0 ? under[0] : null;
 			return hit;
 		}
 	}
@@ -308,11 +305,8 @@ namespace UnityEngine {
 						c.started = true;
 						Send (c, "Start");
 					}
-			foreach (GameObject g in scene.ToArray ()) {
-				Collider2D c = g.GetComponent<Collider2D> ();
-				if (c != null && c.Contains (Input.mousePosition))
-					Send (g, "OnMouseOver");
-			}
+			foreach (Collider2D c in CollidersAt (Input.mousePosition))
+				Send (c.gameObject, "OnMouseOver");
 			Call ("Update");
 			Call ("LateUpdate");
 			foreach (GameObject g in destroyed)
@@ -324,6 +318,16 @@ namespace UnityEngine {
 				level = null;
 				scenes[Application.loadedLevelName] ();
 			}
+		}
+
+		internal static List<Collider2D> CollidersAt (Vector2 point) {
+			List<Collider2D> under = new List<Collider2D> ();
+			foreach (GameObject g in scene) {
+				Collider2D c = g.GetComponent<Collider2D> ();
+				if (c != null && c.Contains (point))
+					under.Add (c);
+			}
+			return under;
 		}
 
 		static void Call (string method) {
