@@ -50,11 +50,11 @@ public class Enemy : Character{
 	}
 
 	/// <summary>
-	/// Window covers worldIndex to worldIndex+8 inclusive, nine tiles matching a 9x9 grid; it does
-	/// not account for wrapping past the world edge.
+	/// Window covers worldIndex to worldIndex+8 inclusive, nine tiles matching a 9x9 grid, wrapping
+	/// past the world edge as the view does.
 	/// </summary>
 	public void updateVisibility(){
-		if (_data.position.x >= _grid.worldIndex.x && _data.position.x <= _grid.worldIndex.x + 8 && _data.position.y >= _grid.worldIndex.y && _data.position.y <= _grid.worldIndex.y + 8) {		
+		if ((_data.position.x - _grid.worldIndex.x + _grid.worldWidth) % _grid.worldWidth <= 8 && (_data.position.y - _grid.worldIndex.y + _grid.worldHeight) % _grid.worldHeight <= 8) {		
 			enableRenderer (true);
 		} else
 			enableRenderer (false);

@@ -40,7 +40,7 @@ public class GameController : MonoBehaviour {
 					e.isStunned = false;
 			} else
 				e.Movement (directions [UnityEngine.Random.Range (0, directions.Length)]);
-			e.transform.position = new Vector2 (grid.transform.position.x + (e.tilePosition.x - grid.worldIndex.x) * grid.tileWidth, grid.transform.position.y + (e.tilePosition.y - grid.worldIndex.y) * grid.tileHeight);
+			e.transform.position = new Vector2 (grid.transform.position.x + (e.tilePosition.x - grid.worldIndex.x + grid.worldWidth) % grid.worldWidth * grid.tileWidth, grid.transform.position.y + (e.tilePosition.y - grid.worldIndex.y + grid.worldHeight) % grid.worldHeight * grid.tileHeight);
 			e.updateVisibility ();
 		}
 	}

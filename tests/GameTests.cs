@@ -146,6 +146,13 @@ public class GameTests {
 		Assert.Equal (new Vector3 (near.tilePosition.x, near.tilePosition.y - 1, 0), near.transform.position);
 		Assert.True (near.GetComponent<SpriteRenderer> ().enabled);
 		Assert.False (far.GetComponent<SpriteRenderer> ().enabled);
+		// Two steps down wrap the view to row 99, with the held enemy still in it.
+		near.stun ();
+		Play.Click ("BottomArea");
+		Play.Click ("BottomArea");
+		Assert.Equal (99, grid.worldIndex.y);
+		Assert.Equal (new Vector3 (near.tilePosition.x, near.tilePosition.y + 1, 0), near.transform.position);
+		Assert.True (near.GetComponent<SpriteRenderer> ().enabled);
 	}
 
 	[Fact]
