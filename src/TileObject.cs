@@ -48,13 +48,12 @@ public class TileObject : MonoBehaviour
 				// Object art is optional per type; tile art is always instantiated for a matched
 				// type.
 				if (_grid.objectArt[i] != null) {
-					Vector3 tempOTpos = transform.position;
 					// The object is shifted right by half a tile width from the tile origin.
-					Vector2 tempOTpos2 = new Vector2(tempOTpos.x + _grid.tileWidth / 2, transform.position.y);
+					Vector2 objectPosition = new Vector2(transform.position.x + _grid.tileWidth / 2, transform.position.y);
 					if (data.isOn) {
-						objectOnTile = Instantiate(_grid.objectArt[i], tempOTpos2, Quaternion.identity) as GameObject;
+						objectOnTile = Instantiate(_grid.objectArt[i], objectPosition, Quaternion.identity) as GameObject;
 					} else {
-						objectOnTile = Instantiate(_grid.objectOffArt[i], tempOTpos2, Quaternion.identity) as GameObject;
+						objectOnTile = Instantiate(_grid.objectOffArt[i], objectPosition, Quaternion.identity) as GameObject;
 					}
 					objectOnTile.transform.SetParent(transform);
 				}
