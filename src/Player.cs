@@ -45,8 +45,7 @@ public class Player : Character {
 		if (Input.GetMouseButtonDown(0)){
 			// A zero direction makes this a point test at the clicked world position.
 			RaycastHit2D ray = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
-			Vector3 test = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-			Debug.Log(test.x + ", " + Camera.main.ScreenToWorldPoint(Input.mousePosition).y);
+			Debug.Log(Camera.main.ScreenToWorldPoint(Input.mousePosition).x + ", " + Camera.main.ScreenToWorldPoint(Input.mousePosition).y);
 			if (ray.collider != null){
 				touchedObject = ray.collider.collider2D.gameObject;
 				Debug.Log(touchedObject.name);
@@ -254,9 +253,6 @@ public class Player : Character {
 	}
 
 	bool checkEnemyInteraction(TileData data) {
-		bool interactionAccepted = false;
-		interactionAccepted = gamec.requestStunEnemy(data);
-		
-		return interactionAccepted;
+		return gamec.requestStunEnemy(data);
 	}
 }
